@@ -819,9 +819,9 @@ namespace Agilent.Dalvinor.MfgTools.MxgUtils
             string retVal = dut.ReadDevice();
             string[] vals = retVal.Split(',');
 
-            // Returns field 2 of the eight. Any other reply shape gives an empty string.
+            // Returns field 1 of the eight, the SERIAL NUM. Any other reply shape gives an empty string.
             if (vals.Length == 8)
-                return vals[2];
+                return vals[1];
             else
                 return "";
         }
