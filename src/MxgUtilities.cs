@@ -304,7 +304,7 @@ namespace Agilent.Dalvinor.MfgTools.MxgUtils
         public const string MWAttenLatch = "MW: ATTEN";
         public const string LatchIntBwCTL = "RF: ALC_INT_BW_CTL";
         public const string LatchModDrvCtl = "RF: ALC_MOD_DRV_CTL";
-        public const string SynthIntCond = "RF: INT_CONITION";
+        public const string SynthIntCond = "RF: INT_CONDITION";
         public const string SynthSumOpenLoopL = "RF: SYNTH_SUM_OPEN_LOOP_L";
         public const string SynthOffsetCtl = "RF: SYNTH_OFFSET_CTL";
         public const string SynthOffsetDac = "RF: SYNTH_OFFSET_DAC";
@@ -321,7 +321,7 @@ namespace Agilent.Dalvinor.MfgTools.MxgUtils
         public const string BBSpitQOffsetDac = "BB: SPIT_Q_OFFSET_DAC";
         public const string BBIqExtICmDac = "BB: IQ_EXT_I_CM_DAC";
         public const string BBIqExtQCmDac = "BB: IQ_EXT_Q_CM_DAC";
-        public const string BBIqExtIBarCmDac = "BB: IQ_EXT_IN_IQ_CAL_DAC";
+        public const string BBIqExtIBarCmDac = "BB: IQ_EXT_I_BAR_CM_DAC";
         public const string BBIqExtQBarCmDac = "BB: IQ_EXT_Q_BAR_CM_DAC";
         public const string BBQuadDac = "BB: QUAD_DAC";
 
@@ -438,7 +438,7 @@ namespace Agilent.Dalvinor.MfgTools.MxgUtils
         {
             // Create the arrays that will hold the data
             FileStream readFile = new FileStream(readFileLocation, FileMode.Open, FileAccess.Read);
-            StreamReader reader = new StreamReader(readFile);
+            using StreamReader reader = new StreamReader(readFile);
             calArray = new List<double>();
 
             do
@@ -797,8 +797,9 @@ namespace Agilent.Dalvinor.MfgTools.MxgUtils
             string retVal = dut.ReadDevice();
             string[] vals = retVal.Split(',');
 
-            // Field 4 is the OF REV position in the layout above.
-            if(vals.Length == 8)
+            // Field 4 is the OF REV position in the layout above. An empty field, as in the
+            // example, gives -1.
+            if(vals.Length == 8 && vals[4] != "")
                 return Convert.ToInt32(vals[4]);
             else
                 return -1;

@@ -75,6 +75,7 @@ namespace MxgUtils.Tests
             Assert.Equal(11008, MxgUtilities.getHwId(dut, "SUM"));
             Assert.Equal("6043A00199", MxgUtilities.getBoardSerialNumber(dut, "SUM"));
             Assert.Equal(3, MxgUtilities.getOfRev(dut, "ATTN"));
+            Assert.Equal(-1, MxgUtilities.getOfRev(dut, "SUM"));
             Assert.Equal(-1, MxgUtilities.getHwId(dut, "BBG"));
             Assert.Equal(-1, MxgUtilities.getOfRev(dut, "BBG"));
             Assert.Equal("", MxgUtilities.getBoardSerialNumber(dut, "BBG"));
