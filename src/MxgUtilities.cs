@@ -806,8 +806,8 @@ namespace Agilent.Dalvinor.MfgTools.MxgUtils
         }
 
         /// <summary>
-        /// getBoardSerialNumber is a helper method to query the MXG SCPI interface to determine the order fulfillment 
-        /// revision of the specified board
+        /// getBoardSerialNumber is a helper method to query the MXG SCPI interface to determine the serial number
+        /// of the specified board
         /// </summary>
         public static string getBoardSerialNumber(IMxgAdjustment dut, string boardName)
         {
