@@ -1667,7 +1667,6 @@ namespace Agilent.Dalvinor.MfgTools.MxgUtils
         ///</summary>
         public static double SettingDeltaMeas(Meas measObj, Setting settingObj, double settingDelta)
         {   
-            string methodName = "MxgUtils.DacSettingDeltaMeas";
             // measA is taken at the current setting before anything changes.
             double setting = settingObj.ReadSetting();
             double measA = measObj.MakeMeas();
