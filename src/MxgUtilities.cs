@@ -1200,7 +1200,7 @@ namespace Agilent.Dalvinor.MfgTools.MxgUtils
             double fullAmpl = 0;
             // This holds sqrt(2)/2, about 0.7071, so the diagonal points keep the same radius as
             // the axis points.
-            double sqrt2 = Math.Sqrt(2.0)/2.0;
+            double halfSqrt2 = Math.Sqrt(2.0)/2.0;
             int positiveMax = 32767;
             int negativeMax = 65535;
             double ampScaleFactor = 1.0;
@@ -1230,7 +1230,7 @@ namespace Agilent.Dalvinor.MfgTools.MxgUtils
                     latchOrder = false;
                     break;
                 case 1: 
-                    iDbl = halfAmpl + fullAmpl*sqrt2;
+                    iDbl = halfAmpl + fullAmpl*halfSqrt2;
                     qDbl = iDbl;
                     break;
                 case 2:
@@ -1238,8 +1238,8 @@ namespace Agilent.Dalvinor.MfgTools.MxgUtils
                     qDbl = halfAmpl + fullAmpl;
                     break;
                 case 3: 
-                    iDbl = halfAmpl - fullAmpl*sqrt2;
-                    qDbl = halfAmpl + fullAmpl*sqrt2;
+                    iDbl = halfAmpl - fullAmpl*halfSqrt2;
+                    qDbl = halfAmpl + fullAmpl*halfSqrt2;
                     latchOrder = false;
                     break;
                 //negative corner first
@@ -1249,7 +1249,7 @@ namespace Agilent.Dalvinor.MfgTools.MxgUtils
                     latchOrder = false;
                     break;
                 case 5: 
-                    iDbl = halfAmpl - fullAmpl*sqrt2;
+                    iDbl = halfAmpl - fullAmpl*halfSqrt2;
                     qDbl = iDbl;
                     break;
                 case 6:
@@ -1257,8 +1257,8 @@ namespace Agilent.Dalvinor.MfgTools.MxgUtils
                     qDbl = halfAmpl - fullAmpl;
                     break;
                 case 7: 
-                    iDbl = halfAmpl + fullAmpl*sqrt2;
-                    qDbl = halfAmpl - fullAmpl*sqrt2;
+                    iDbl = halfAmpl + fullAmpl*halfSqrt2;
+                    qDbl = halfAmpl - fullAmpl*halfSqrt2;
                     latchOrder = false;
                     break;
 
