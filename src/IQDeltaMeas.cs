@@ -109,9 +109,7 @@ namespace Agilent.Dalvinor.MfgTools.MxgUtils
         {
             // Only measObj is used here; the limits and scale factor are accepted but do not
             // affect the result.
-            double returnVal = 0;
-            returnVal = measObj.MakeMeas();
-            return returnVal;
+            return measObj.MakeMeas();
         }
 
         /// <summary>

@@ -1041,7 +1041,6 @@ namespace Agilent.Dalvinor.MfgTools.MxgUtils
             bool success = false;
             string queryCommand;
             string freqVal = "";
-            double setFreqResult = 0;
 
             // The het band adds 1 GHz before the range check. For example, 2.5e9 becomes 3.5e9 and
             // must still fall below the maximum.
@@ -1052,8 +1051,7 @@ namespace Agilent.Dalvinor.MfgTools.MxgUtils
             // writes nothing and returns false.
             if (freq_Hz < getMaxFreq(instrument))
             {
-                setFreqResult = freq_Hz;
-                freqVal = setFreqResult.ToString(CultureInfo.InvariantCulture);
+                freqVal = freq_Hz.ToString(CultureInfo.InvariantCulture);
                 queryCommand = "DIAG:SYNT:FREQ " + freqVal;
                 instrument.WriteDevice(queryCommand);
 
