@@ -7,16 +7,12 @@ namespace Agilent.Dalvinor.MfgTools.MfgUtils
     /// </summary>
     public abstract class Meas
     {
-        protected string mMeasName;
-        protected int mMeasDelayMs;
         private double mMeasValue;
         private int mMeasNumAverages;
 
         protected Meas(string measName, double measValue, int measDelayMs, int measNumAverages)
         {
-            mMeasName = measName;
             mMeasValue = measValue;
-            mMeasDelayMs = measDelayMs;
             mMeasNumAverages = measNumAverages;
         }
 
