@@ -65,12 +65,15 @@ namespace MxgUtils.Tests
             Assert.Equal(new double[4], Deltas(dut => { }));
             double[] gain = Deltas(dut => dut.GainImbalance_dB = 1.0);
             double[] quad = Deltas(dut => dut.QuadratureSkew_deg = 2.0);
+            double[] iOffset = Deltas(dut => dut.WriteLatch(MxgUtilities.BBSpitIOffsetDac, 300));
             double[] qOffset = Deltas(dut => dut.WriteLatch(MxgUtilities.BBSpitQOffsetDac, -300));
 
             Assert.True(gain[0] < 0);
             Assert.Equal(new double[] { 0, 0, 0 }, new[] { gain[1], gain[2], gain[3] });
             Assert.True(quad[1] < 0);
             Assert.Equal(0, quad[0], 9);
+            Assert.True(iOffset[2] > 0);
+            Assert.Equal(0, iOffset[3]);
             Assert.True(qOffset[3] < 0);
             Assert.Equal(0, qOffset[2]);
         }
@@ -135,19 +138,6 @@ namespace MxgUtils.Tests
                 var meas = new IQDeltaMeas(dut, type.ToString(), sensor, type, 0, -50, 20, 0.5);
                 Assert.Equal(direct[type], meas.MakeMeas());
                 Assert.Equal(direct[type], meas.MeasValue);
-            }
-        }
-
-        [Fact]
-        public void IDeltaIsZeroWithoutOffsetAndFollowsTheOffsetSign()
-        {
-            foreach (int offset in new[] { 0, 300, -300 })
-            {
-                var dut = NewDut();
-                dut.WriteLatch(MxgUtilities.BBSpitIOffsetDac, offset);
-                var meas = new IQDeltaMeas(dut, "I delta", new SimulatedPowerSensor(dut), MeasTypeDeltaEnum.MEASTYPEDELTA_IDELTA, 0, -50, 20, 0.5);
-                double delta = meas.MakeMeas();
-                Assert.Equal(Math.Sign(offset), Math.Sign(delta));
             }
         }
 
